@@ -111,7 +111,7 @@ namespace HighMath
                 for (int i = 0; i < arr.Length; i++)
                 {
                     b = arr[i];
-                    if (Amount % b <= maxRound)
+                    if (Math.Abs(Amount % b) <= maxRound)
                     {
                         Amount -= Amount % b;
                         return;
