@@ -8,15 +8,14 @@ namespace HighMath
         #region Factorials
 
         /// <summary>
-        /// Recurses down to 0, which returns 1, so the result is number! for small non-negative
-        /// inputs.
+        /// Recurses down to 0, which returns 1, so the result is number! for non-negative inputs.
         /// </summary>
         public static BigInteger Factorial(this int number)
         {
             if (number == 0)
                 return 1;
             else
-                return (BigInteger)number * Factorial((byte)(number - 1));
+                return (BigInteger)number * Factorial(number - 1);
         }
         public static double FactorialReciprical(this int number)
         {

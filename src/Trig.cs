@@ -184,9 +184,8 @@ namespace HighMath
                 if (maxError < double.Epsilon)
                     maxError = double.Epsilon;
                 int M = 1;
-                // Starts at 1 and increases until x^(M+1)/(M+1)! is no greater than maxError. A
-                // negative x can make the product negative and stop early.
-                while (((M + 1).FactorialReciprical() * Math.Pow(XValue, M + 1)) > maxError)
+                // Starts at 1 and increases until |x|^(M+1)/(M+1)! is no greater than maxError.
+                while (((M + 1).FactorialReciprical() * Math.Pow(Math.Abs(XValue), M + 1)) > maxError)
                 {
                     M++;
                 }
@@ -251,8 +250,8 @@ namespace HighMath
                 if (maxError < double.Epsilon)
                     maxError = double.Epsilon;
                 int M = 1;
-                // Uses the same bound as the sine series, x^(M+1)/(M+1)!.
-                while (((M + 1).FactorialReciprical() * Math.Pow(XValue, M + 1)) > maxError)
+                // Uses the same bound as the sine series, |x|^(M+1)/(M+1)!.
+                while (((M + 1).FactorialReciprical() * Math.Pow(Math.Abs(XValue), M + 1)) > maxError)
                 {
                     M++;
                 }
