@@ -1,0 +1,15 @@
+namespace HighMath.Tests
+{
+    /// <summary>
+    /// The tolerances are per thread and start at 0 on every thread but the first, so each test
+    /// that depends on them sets the documented defaults itself.
+    /// </summary>
+    internal static class Tolerance
+    {
+        public static void SetDefaults()
+        {
+            Rounding.AngleMaxError = 1e-10;
+            Rounding.TrigMaxError = 1e-9;
+        }
+    }
+}
