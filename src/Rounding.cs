@@ -5,13 +5,13 @@ namespace HighMath
     public static class Rounding
     {
         /// <summary>
-        /// ThreadStatic gives each thread its own tolerance. The field initializer runs only once,
-        /// so other threads start with 0 until they set a value.
+        /// ThreadStatic gives each thread its own tolerance. A field initializer would run only once,
+        /// so the fields start empty on every thread and the getters fall back to the defaults.
         /// </summary>
         [ThreadStatic]
-        private static double _AngleMaxError = .0000000001d;
+        private static double? _AngleMaxError;
         [ThreadStatic]
-        private static double _TrigMaxError = .000000001d;
+        private static double? _TrigMaxError;
 
         /// <summary>
         /// Gets or sets the maximum error accepted for an angle to be considered equal to another angle.
@@ -31,7 +31,7 @@ namespace HighMath
         {
             get
             {
-                return _AngleMaxError;
+                return _AngleMaxError ?? .0000000001d;
             }
             set
             {
@@ -62,7 +62,7 @@ namespace HighMath
         {
             get
             {
-                return _TrigMaxError;
+                return _TrigMaxError ?? .000000001d;
             }
             set
             {

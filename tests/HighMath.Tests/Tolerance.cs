@@ -1,8 +1,8 @@
 namespace HighMath.Tests
 {
     /// <summary>
-    /// The tolerances are per thread and start at 0 on every thread but the first, so each test
-    /// that depends on them sets the documented defaults itself.
+    /// The tolerances are per thread, and a test that changes them leaves its values on its thread,
+    /// so each test that depends on them sets the documented defaults itself.
     /// </summary>
     internal static class Tolerance
     {
