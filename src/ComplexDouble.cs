@@ -100,7 +100,7 @@ namespace HighMath
         public static ComplexDouble Log(ComplexDouble value, double baseValue, int version)
         {
             // The logarithm in base b is ln z / ln b, using the chosen branch of ln z.
-            return Divide(NaturalLog(value, version), (ComplexDouble)Math.Log(baseValue));
+            return Divide(NaturalLog(value, version), Math.Log(baseValue));
         }
         public static ComplexDouble Log(ComplexDouble value, double baseValue)
         {

@@ -15,7 +15,7 @@ namespace HighMath
             if (number == 0)
                 return 1;
             else
-                return (BigInteger)number * Factorial(number - 1);
+                return number * Factorial(number - 1);
         }
         public static double FactorialReciprical(this int number)
         {

@@ -22,9 +22,7 @@ namespace HighMath
         /// </summary>
         public static bool AreNumbersWithinMaxRound(double left, double right)
         {
-            bool b = 
-            Math.Abs(left - right) <= Rounding.AngleMaxError;
-            return b;
+            return Math.Abs(left - right) <= Rounding.AngleMaxError;
         }
 
         public static readonly double Sin0Pi_CosPi2 = 0;
