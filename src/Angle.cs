@@ -192,7 +192,7 @@ namespace HighMath
                 case AngleUnit.Gradian:
                     return 400;
                 case AngleUnit.Radian:
-                    return 6.283185307179586;
+                    return Math.Tau;
                 default:
                     return 1;
             }
